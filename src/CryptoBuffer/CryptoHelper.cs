@@ -32,13 +32,13 @@ namespace CryptoBuffer
 
             var encData = EncryptData(password, salt, raw, algorithm);
 
-            return Encoding.Unicode.GetString(encData);
+            return Convert.ToBase64String(encData);
         }
 
         public static string StringDecryptData(string password, string salt, String strData,
                                                SymmetricCryptoAlgorithm algorithm = SymmetricCryptoAlgorithm.AES_256_CBC)
         {
-            var raw = Encoding.Unicode.GetBytes(strData);
+            var raw = Convert.FromBase64String(strData);
 
             var decData = DecryptData(password, salt, raw, algorithm);
 
