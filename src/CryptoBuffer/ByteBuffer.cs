@@ -14,14 +14,10 @@ namespace CryptoBuffer
         {
             get
             {
-                long len;
-
                 lock (_lockObj)
                 {
-                    len = _length;
+                    return _length;
                 }
-
-                return len;
             }
         }
 
