@@ -8,16 +8,16 @@ namespace CryptoBuffer
         public static SymmetricAlgorithm GetSymmetricAlgorithm(SymmetricCryptoAlgorithm cryptoAlg)
         {
             SymmetricAlgorithm symAlg = null;
-            var algorithms = cryptoAlg.ToString().Split('_');
+            var nameParts = cryptoAlg.ToString().Split('_');
 
-            switch (algorithms[0])
+            switch (nameParts[0])
             {
                 case "AES":
                     symAlg = new AesCryptoServiceProvider();
                     break;
                 case "Rijndael":
                     symAlg = new RijndaelManaged();
-                    symAlg.BlockSize = int.Parse(algorithms[3]);
+                    symAlg.BlockSize = int.Parse(nameParts[3]);
                     break;
                 case "RC2":
                     symAlg = new RC2CryptoServiceProvider();
@@ -30,9 +30,9 @@ namespace CryptoBuffer
                     break;
             }
 
-            symAlg.KeySize = int.Parse(algorithms[1]);
+            symAlg.KeySize = int.Parse(nameParts[1]);
 
-            switch (algorithms[2])
+            switch (nameParts[2])
             {
                 case "CBC":
                     symAlg.Mode = CipherMode.CBC;
